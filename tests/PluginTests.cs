@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using GameNetcodeStuff;
+using HarmonyLib;
 using Lethal_Enhance;
 using UnityEngine;
 using Xunit;
@@ -12,9 +14,10 @@ public class PluginTests
 {
     private static readonly string BundlePath = Path.Combine(Path.GetDirectoryName(typeof(TutorialModBase).Assembly.Location), "audio");
 
-    // Loads the plugin as the loader does and returns it with what it logged.
+    // Loads the plugin as the loader does, once per game start, and returns it with what it logged.
     private static (TutorialModBase plugin, string log) Load()
     {
+        new Harmony("Fenvovia.Lethal_Enhance").UnpatchAll("Fenvovia.Lethal_Enhance");
         TutorialModBase plugin = null;
         string log = Capture(() => plugin = new GameObject("Plugin").AddComponent<TutorialModBase>());
         return (plugin, log);
@@ -59,5 +62,56 @@ public class PluginTests
         {
             File.Move(BundlePath + ".away", BundlePath);
         }
+    }
+
+    [Fact]
+    public void JesterPopUpGetsTheFirstClip()
+    {
+        Load();
+        var jester = new JesterAI();
+
+        jester.Start();
+
+        Assert.Same(TutorialModBase.SoundFX[0], jester.popUpSFX);
+    }
+
+    [Fact]
+    public void BrackenAngerVoiceGetsTheSecondClipAtPitchOne()
+    {
+        Load();
+        var bracken = new FlowermanAI { creatureAngerVoice = new AudioSource { pitch = 0.5f } };
+
+        bracken.Update();
+
+        Assert.Same(TutorialModBase.SoundFX[1], bracken.creatureAngerVoice.clip);
+        Assert.Equal(1f, bracken.creatureAngerVoice.pitch);
+    }
+
+    [Fact]
+    public void ShipIntroGetsTheThirdClip()
+    {
+        Load();
+        var round = new StartOfRound { footstepSurfaces = new FootstepSurface[0] };
+
+        round.Start();
+
+        Assert.Same(TutorialModBase.SoundFX[2], round.shipIntroSpeechSFX);
+    }
+
+    [Fact]
+    public void FootstepsAlternateTheLastTwoClipsFromTheStartOfEachSurface()
+    {
+        Load();
+        var round = new StartOfRound
+        {
+            footstepSurfaces = new[] { new FootstepSurface { clips = new AudioClip[3] }, new FootstepSurface { clips = new AudioClip[2] } },
+        };
+
+        string log = Capture(round.Start);
+
+        AudioClip first = TutorialModBase.SoundFX[3], second = TutorialModBase.SoundFX[4];
+        Assert.Equal(new[] { first, second, first }, round.footstepSurfaces[0].clips);
+        Assert.Equal(new[] { first, second }, round.footstepSurfaces[1].clips);
+        Assert.Equal(5, log.Split("Sounds Replaced.").Length - 1);
     }
 }
