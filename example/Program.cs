@@ -2,6 +2,7 @@
 // patched objects and calls their methods), and prints which clip the patches put where.
 using System;
 using System.Linq;
+using System.Reflection;
 using GameNetcodeStuff;
 using Lethal_Enhance;
 using UnityEngine;
@@ -33,4 +34,21 @@ Console.WriteLine($"StartOfRound.Start: shipIntroSpeechSFX = {round.shipIntroSpe
 for (int i = 0; i < round.footstepSurfaces.Length; i++)
     Console.WriteLine($"  footstep surface {i}: {string.Join(", ", round.footstepSurfaces[i].clips.Select(c => c.name))}");
 
+var quickMenu = new QuickMenuManager();
+quickMenu.OpenQuickMenu();
+Frame("OpenQuickMenu");
+quickMenu.CloseQuickMenu();
+Frame("CloseQuickMenu");
+quickMenu.OpenQuickMenu();
+quickMenu.LeaveGameConfirm();
+Frame("OpenQuickMenu and LeaveGameConfirm");
+
 static AudioClip Clip(string name) => new() { name = name };
+
+// As the engine does each frame, calls OnGUI on every live component.
+static void Frame(string after)
+{
+    Console.WriteLine($"Frame after {after}: menu visible = {TutorialModBase.Instance.Menu.Vidsible}");
+    foreach (MonoBehaviour component in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
+        component.GetType().GetMethod("OnGUI", BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(component, null);
+}

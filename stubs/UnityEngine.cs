@@ -1,5 +1,5 @@
-// Stand-in for the engine (UnityEngine): objects, components, sound clips, textures and asset
-// bundles, with only the members the plugin calls. No scene is loaded and nothing is rendered.
+// Stand-in for the engine (UnityEngine): objects, components, sound clips, textures, the GUI and
+// asset bundles, with only the members the plugin calls. No scene is loaded and nothing is rendered.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,8 +21,12 @@ namespace UnityEngine
 
         public HideFlags hideFlags { get; set; }
 
+        internal static readonly List<MonoBehaviour> live = new();
+
         // No scene is ever unloaded here, so every object already outlives scene loads.
         public static void DontDestroyOnLoad(Object target) { }
+
+        public static T[] FindObjectsOfType<T>() where T : Object => live.OfType<T>().ToArray();
     }
 
     public class MonoBehaviour : Object { }
@@ -38,6 +42,7 @@ namespace UnityEngine
         {
             T component = new();
             components.Add(component);
+            live.Add(component);
             typeof(T).GetMethod("Awake", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
             return component;
         }
@@ -69,6 +74,23 @@ namespace UnityEngine
         public void SetPixels(Color[] colors) => pixels = colors;
 
         public void Apply() { }
+    }
+
+    public struct Rect
+    {
+        public float x, y, width, height;
+
+        public Rect(float x, float y, float width, float height) => (this.x, this.y, this.width, this.height) = (x, y, width, height);
+
+        public override string ToString() => $"({x}, {y}, {width} x {height})";
+    }
+
+    // Nothing is rendered here, so the GUI prints what it draws, and where.
+    public static class GUI
+    {
+        public static void DrawTexture(Rect position, Texture2D image) => Console.WriteLine($"GUI: texture at {position}");
+
+        public static void Label(Rect position, string text) => Console.WriteLine($"GUI: label \"{text}\" at {position}");
     }
 
     // A bundle file here is a zip archive of sound files: one asset per entry, in the archive's

@@ -1,9 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using GameNetcodeStuff;
 using HarmonyLib;
 using Lethal_Enhance;
+using Lethal_Enhanced;
 using UnityEngine;
 using Xunit;
 
@@ -113,5 +115,24 @@ public class PluginTests
         Assert.Equal(new[] { first, second, first }, round.footstepSurfaces[0].clips);
         Assert.Equal(new[] { first, second }, round.footstepSurfaces[1].clips);
         Assert.Equal(5, log.Split("Sounds Replaced.").Length - 1);
+    }
+
+    [Fact]
+    public void MenuIsDrawnOnlyWhileTheQuickMenuIsOpen()
+    {
+        Load();
+        var quickMenu = new QuickMenuManager();
+        MethodInfo onGui = typeof(ModMenu).GetMethod("OnGUI", BindingFlags.Instance | BindingFlags.NonPublic);
+        string Frame() => Capture(() => onGui.Invoke(TutorialModBase.Instance.Menu, null));
+
+        quickMenu.OpenQuickMenu();
+        Assert.Contains("label \"wow\"", Frame());
+
+        quickMenu.CloseQuickMenu();
+        Assert.Empty(Frame());
+
+        quickMenu.OpenQuickMenu();
+        quickMenu.LeaveGameConfirm();
+        Assert.Empty(Frame());
     }
 }

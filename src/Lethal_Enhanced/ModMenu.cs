@@ -14,6 +14,7 @@ internal class ModMenu : MonoBehaviour
     private int MENUX;
     private int MENUY;
     private int CENTERX;
+    private Texture2D background;
 
     private void Awake()
     {
@@ -35,6 +36,10 @@ internal class ModMenu : MonoBehaviour
         // Draws nothing until the quick-menu patch sets Vidsible.
         if (!Vidsible)
             return;
+
+        background ??= MakeTex(1, 1, new Color(0f, 0f, 0f, 0.5f));
+        GUI.DrawTexture(new Rect(MENUX, MENUY, MENUWIDTH, MENUHEIGHT), background);
+        GUI.Label(new Rect(CENTERX, MENUY, ITEMWIDTH, 30), txt);
     }
 
     /// <summary>
