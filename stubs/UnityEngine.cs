@@ -67,11 +67,9 @@ namespace UnityEngine
 
     public class Texture2D : Object
     {
-        private Color[] pixels;
-
         public Texture2D(int width, int height) { }
 
-        public void SetPixels(Color[] colors) => pixels = colors;
+        public void SetPixels(Color[] colors) { }
 
         public void Apply() { }
     }
