@@ -1,6 +1,8 @@
 // Stand-in for the mod loader (BepInEx): the plugin attribute, the plugin base class with its
-// file location and log, and log sources that write one line each to the console.
+// file location and log, and log sources, registered until disposed, that write one line each
+// to the console.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using BepInEx.Logging;
 using UnityEngine;
@@ -38,10 +40,17 @@ namespace BepInEx.Logging
 {
     public static class Logger
     {
-        public static ManualLogSource CreateLogSource(string sourceName) => new(sourceName);
+        public static readonly List<ManualLogSource> Sources = new();
+
+        public static ManualLogSource CreateLogSource(string sourceName)
+        {
+            var source = new ManualLogSource(sourceName);
+            Sources.Add(source);
+            return source;
+        }
     }
 
-    public class ManualLogSource
+    public class ManualLogSource : IDisposable
     {
         private readonly string sourceName;
 
@@ -50,6 +59,8 @@ namespace BepInEx.Logging
         public void LogInfo(object data) => Log("Info", data);
 
         public void LogError(object data) => Log("Error", data);
+
+        public void Dispose() => Logger.Sources.Remove(this);
 
         private void Log(string level, object data) => Console.WriteLine($"[{level}: {sourceName}] {data}");
     }

@@ -43,6 +43,7 @@ public class TutorialModBase : BaseUnityPlugin
         harmony.PatchAll(typeof(PlayerAudioPatch));
         harmony.PatchAll(typeof(QuickMenuManagerPatch));
 
+        mls.Dispose();
         mls = Logger;
         SoundFX = new List<AudioClip>();
         // Expects the bundle file named audio in the same folder as the plugin DLL.
