@@ -48,7 +48,7 @@ static AudioClip Clip(string name) => new() { name = name };
 // As the engine does each frame, calls OnGUI on every live component.
 static void Frame(string after)
 {
-    Console.WriteLine($"Frame after {after}: menu visible = {TutorialModBase.Instance.Menu.Vidsible}");
+    Console.WriteLine($"Frame after {after}: menu visible = {TutorialModBase.Instance.Menu.Visible}");
     foreach (MonoBehaviour component in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
         component.GetType().GetMethod("OnGUI", BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(component, null);
 }

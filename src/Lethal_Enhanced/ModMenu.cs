@@ -8,7 +8,7 @@ internal class ModMenu : MonoBehaviour
     private  int ITEMWIDTH = 300;
     private string txt = "wow";
     internal static ModMenu Instance;
-    internal bool Vidsible = false;
+    internal bool Visible = false;
     private const int MENUWIDTH = 600;
     private const int MENUHEIGHT = 800;
     private int MENUX;
@@ -33,8 +33,8 @@ internal class ModMenu : MonoBehaviour
 
     private void OnGUI()
     {
-        // Draws nothing until the quick-menu patch sets Vidsible.
-        if (!Vidsible)
+        // Draws nothing until the quick-menu patch sets Visible.
+        if (!Visible)
             return;
 
         background ??= MakeTex(1, 1, new Color(0f, 0f, 0f, 0.5f));

@@ -17,14 +17,14 @@ internal class QuickMenuManagerPatch
     public static void OpenMenu()
     {
 
-        TutorialModBase.Instance.Menu.Vidsible = true;
+        TutorialModBase.Instance.Menu.Visible = true;
     }
     [HarmonyPatch("CloseQuickMenu")]
     [HarmonyPrefix]  //Basically sees if function is called then does something
     public static void CloseMenu()
     {
 
-        TutorialModBase.Instance.Menu.Vidsible = false;
+        TutorialModBase.Instance.Menu.Visible = false;
     }
 
     /// <summary>
@@ -35,7 +35,7 @@ internal class QuickMenuManagerPatch
     public static void CloseMenuOnLeaveGame()
     {
 
-        TutorialModBase.Instance.Menu.Vidsible = false;
+        TutorialModBase.Instance.Menu.Visible = false;
     }
 
 }
