@@ -10,7 +10,7 @@ internal class PlayerAudioPatch
 {
     [HarmonyPatch("Start")]
     [HarmonyPostfix]
-    static void patchUpdate(StartOfRound __instance)
+    static void OverrideAudio(StartOfRound __instance)
     {
         
 
